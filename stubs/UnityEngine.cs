@@ -27,15 +27,9 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 
-		public static GameObject Find(string name)
-		{
-			return scene.FirstOrDefault(g => g.active && g.name == name);
-		}
+		public static GameObject Find(string name) { return scene.FirstOrDefault(g => g.active && g.name == name); }
 
-		internal static void UnloadScene()
-		{
-			scene.Clear();
-		}
+		internal static void UnloadScene() { scene.Clear(); }
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -91,10 +85,7 @@ namespace UnityEngine
 		public Vector3 position;
 		public Quaternion rotation;
 
-		public void Rotate(Vector3 eulers)
-		{
-			rotation = Quaternion.Euler(rotation.eulerAngles + eulers);
-		}
+		public void Rotate(Vector3 eulers) { rotation = Quaternion.Euler(rotation.eulerAngles + eulers); }
 	}
 
 	public struct Vector3
@@ -112,10 +103,7 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
 	public struct Vector2
@@ -150,10 +138,7 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public bool Contains(Vector2 point)
-		{
-			return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
-		}
+		public bool Contains(Vector2 point) { return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height; }
 	}
 
 	// Set by the driver each frame.
@@ -178,10 +163,7 @@ namespace UnityEngine
 		// The button's screen area in pixels.
 		public Rect pixelInset;
 
-		public bool HitTest(Vector2 screenPosition)
-		{
-			return pixelInset.Contains(screenPosition);
-		}
+		public bool HitTest(Vector2 screenPosition) { return pixelInset.Contains(screenPosition); }
 	}
 
 	public static class Application
@@ -196,10 +178,7 @@ namespace UnityEngine
 			loadedLevel = index;
 		}
 
-		public static void Quit()
-		{
-			quitCalled = true;
-		}
+		public static void Quit() { quitCalled = true; }
 	}
 
 	public static class Physics
@@ -212,10 +191,7 @@ namespace UnityEngine
 			ignored.Add((collider2, collider1));
 		}
 
-		public static bool GetIgnoreCollision(Collider collider1, Collider collider2)
-		{
-			return ignored.Contains((collider1, collider2));
-		}
+		public static bool GetIgnoreCollision(Collider collider1, Collider collider2) { return ignored.Contains((collider1, collider2)); }
 	}
 
 	public class Rigidbody : Component { }
@@ -257,19 +233,13 @@ namespace UnityEngine
 		float endTime;
 
 		// Plays the clip from now for its length in seconds of Time.time.
-		public void Play()
-		{
-			endTime = Time.time + clip.length;
-		}
+		public void Play() { endTime = Time.time + clip.length; }
 
 		public bool isPlaying { get { return Time.time < endTime; } }
 	}
 
 	public static class Debug
 	{
-		public static void Log(object message)
-		{
-			Console.WriteLine(message);
-		}
+		public static void Log(object message) { Console.WriteLine(message); }
 	}
 }
