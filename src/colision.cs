@@ -14,7 +14,9 @@ public class Colision : MonoBehaviour
 	
 	void OnCollisionEnter(Collision col)
 	{
-		// New sources are created on every collision, and each gets the clips assigned below.
+		// The sources are created on the first collision only, and each gets the clips assigned below.
+		if(bonesCrackSC==null)
+		{
 		bonesCrackSC = gameObject.AddComponent<AudioSource>();
     		hitSC = gameObject.AddComponent<AudioSource>();
     		oohCrowdSC = gameObject.AddComponent<AudioSource>();
@@ -30,6 +32,7 @@ public class Colision : MonoBehaviour
     		bonesCrackSC.clip=bonesCrackSound;
     		hitSC.clip=hitSound;
     		oohCrowdSC.clip=oohCrowdSound;
+		}
     		
     		// Matching is by exact GameObject name, so renaming an object in the scene disables
     		// its branch.
