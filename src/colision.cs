@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -38,7 +37,7 @@ public class Colision : MonoBehaviour
     		// its branch.
     		if(col.gameObject.name=="Flama")
     		{
-    		Debug.Log(RuntimeServices.op_Addition(col.gameObject.name, " collided with me!"));
+    		Debug.Log(col.gameObject.name + " collided with me!");
     		Motorcycle_ControllerJS.crash=true;
 			bonesCrackSC.Play();
 			hitSC.Play();
