@@ -90,13 +90,13 @@ static class Program
 		scene.Clear();
 
 		GameObject cam = Add("Main Camera", 0, 0, -10);
-		GameObject body = Solid("Ranchera", 640, (float)34.4, (float)-0.6);
+		GameObject body = Solid("Ranchera", 640, 34.4F, -0.6F);
 		Ranchera ranchera = body.AddComponent<Ranchera>();
 		ranchera.CarBody = body.AddComponent<Rigidbody>();
-		ranchera.LBWheel = Solid("LBWheel", (float)641.5, (float)34.9, (float)-1.5).transform;
-		ranchera.LFWheel = Solid("LFWheel", (float)638.1, (float)34.9, (float)-1.7).transform;
-		ranchera.RBWheel = Solid("RBWheel", (float)641.4, (float)34.9, (float)0.4).transform;
-		ranchera.RFWheel = Solid("RFWheel", 638, (float)34.9, (float)0.5).transform;
+		ranchera.LBWheel = Solid("LBWheel", 641.5F, 34.9F, -1.5F).transform;
+		ranchera.LFWheel = Solid("LFWheel", 638.1F, 34.9F, -1.7F).transform;
+		ranchera.RBWheel = Solid("RBWheel", 641.4F, 34.9F, 0.4F).transform;
+		ranchera.RFWheel = Solid("RFWheel", 638, 34.9F, 0.5F).transform;
 		Transform[] car = { body.transform, ranchera.LBWheel, ranchera.LFWheel, ranchera.RBWheel, ranchera.RFWheel };
 		foreach (Transform part in car)
 		{
@@ -120,7 +120,7 @@ static class Program
 		radio.hitSound = new AudioClip { length = 8 };
 		GameObject rider = Add("Moto");
 		Colision colision = rider.AddComponent<Colision>();
-		colision.bonesCrackSound = colision.hitSound = colision.oohCrowdSound = new AudioClip { length = (float)1.5 };
+		colision.bonesCrackSound = colision.hitSound = colision.oohCrowdSound = new AudioClip { length = 1.5F };
 		rider.AddComponent<Motorcycle_ControllerJS>();
 		foreach (string name in new[] { "maderarampa", "madera1", "madera2", "madera3", "Flama", "Diamante", "Diamantesalto" })
 			Solid(name);

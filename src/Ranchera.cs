@@ -31,15 +31,15 @@ public class Ranchera : MonoBehaviour {
             this.active = false;
             // The wheel positions below are fixed offsets from this body position, so they must be
             // changed together with it.
-            CarBody.transform.position = new Vector3(640, (float)34.4, (float)-0.6);
+            CarBody.transform.position = new Vector3(640, 34.4F, -0.6F);
             CarBody.transform.rotation = Quaternion.Euler(0, 90, 0);
-            LBWheel.transform.position = new Vector3((float)641.5, (float)34.9, (float)-1.5);
+            LBWheel.transform.position = new Vector3(641.5F, 34.9F, -1.5F);
             LBWheel.transform.rotation = Quaternion.Euler(0, 90, 0);
-            LFWheel.transform.position = new Vector3((float)638.1, (float)34.9, (float)-1.7);
+            LFWheel.transform.position = new Vector3(638.1F, 34.9F, -1.7F);
             LFWheel.transform.rotation = Quaternion.Euler(0, 90, 0);
-            RBWheel.transform.position = new Vector3((float)641.4, (float)34.9, (float)0.4);
+            RBWheel.transform.position = new Vector3(641.4F, 34.9F, 0.4F);
             RBWheel.transform.rotation = Quaternion.Euler(0, 90, 0);
-            RFWheel.transform.position = new Vector3(638, (float)34.9, (float)0.5);
+            RFWheel.transform.position = new Vector3(638, 34.9F, 0.5F);
             RFWheel.transform.rotation = Quaternion.Euler(0, 90, 0);
             this.active = true;
         }

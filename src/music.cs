@@ -16,7 +16,7 @@ public class music : MonoBehaviour {
         hitSC.playOnAwake = false;
         hitSC.rolloffMode = AudioRolloffMode.Linear;
         hitSC.clip = hitSound;
-        hitSC.volume = (float)0.5;
+        hitSC.volume = 0.5F;
         hitSC.Play();
     }
 
