@@ -12,7 +12,7 @@ public class RotateCar : MonoBehaviour {
         // The start pose is stored but never read back in this class.
         startPoint = transform.position;
         startRot = transform.rotation;
-        Debug.Log((("start: " + name) + "   ") + startPoint);
+        Debug.Log("start: " + name + "   " + startPoint);
     }
 
     public virtual void Update() {
